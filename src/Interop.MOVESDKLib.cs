@@ -1,5 +1,8 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
 
 namespace Interop.MOVESDKLib
 {
@@ -37,6 +40,113 @@ namespace Interop.MOVESDKLib
         [DispId(0x1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         void OnEvent([In()] int nEventId, [In()] int nParam1, [In()] double nParam2, out int pbAbort);
+    }
+
+    /// <summary>
+    /// ''' Application specified callback that MOVESDKLib.MoveEng.SetEventSink() takes;
+    /// ''' it receives the same burning events as _IMoveEngEvents.OnEvent.
+    /// '''
+    /// </summary>
+    [ComImport()]
+    [Guid("7009A24E-6658-4A90-86D5-CFB0F0DCD3AE")]
+    [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IMoveBurningEvent
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
+        void OnEvent([In()] int nEventId, [In()] int nParam1, [In()] double nParam2, out int pbAbort);
+    }
+
+    /// <summary>
+    /// ''' The events of _IMoveEngEvents as .NET events; the runtime subscribes a handler
+    /// ''' to the engine's connection point through _IMoveEngEvents_EventProvider.
+    /// '''
+    /// </summary>
+    [ComVisible(false)]
+    [ComEventInterface(typeof(_IMoveEngEvents), typeof(_IMoveEngEvents_EventProvider))]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _IMoveEngEvents_Event
+    {
+        event _IMoveEngEvents_OnEventEventHandler OnEvent;
+    }
+
+    /// <summary>
+    /// ''' Advises one _IMoveEngEvents_SinkHelper on the engine's connection point
+    /// ''' for each handler added, and unadvises it when the handler is removed.
+    /// '''
+    /// </summary>
+    internal sealed class _IMoveEngEvents_EventProvider : _IMoveEngEvents_Event, IDisposable
+    {
+        private readonly IConnectionPointContainer m_ConnectionPointContainer;
+        private readonly List<_IMoveEngEvents_SinkHelper> m_aEventSinkHelpers = new List<_IMoveEngEvents_SinkHelper>();
+        private IConnectionPoint m_ConnectionPoint;
+
+        public _IMoveEngEvents_EventProvider(object pointContainer)
+        {
+            m_ConnectionPointContainer = (IConnectionPointContainer)pointContainer;
+        }
+
+        public event _IMoveEngEvents_OnEventEventHandler OnEvent
+        {
+            add
+            {
+                lock (m_aEventSinkHelpers)
+                {
+                    if (m_ConnectionPoint == null)
+                    {
+                        Guid iid = typeof(_IMoveEngEvents).GUID;
+                        m_ConnectionPointContainer.FindConnectionPoint(ref iid, out m_ConnectionPoint);
+                    }
+                    _IMoveEngEvents_SinkHelper sink = new _IMoveEngEvents_SinkHelper(value);
+                    m_ConnectionPoint.Advise(sink, out sink.m_dwCookie);
+                    m_aEventSinkHelpers.Add(sink);
+                }
+            }
+            remove
+            {
+                lock (m_aEventSinkHelpers)
+                {
+                    _IMoveEngEvents_SinkHelper sink = m_aEventSinkHelpers.Find(s => s.m_OnEventDelegate == value);
+                    if (sink == null)
+                        return;
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                    m_aEventSinkHelpers.Remove(sink);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            lock (m_aEventSinkHelpers)
+            {
+                foreach (_IMoveEngEvents_SinkHelper sink in m_aEventSinkHelpers)
+                    m_ConnectionPoint.Unadvise(sink.m_dwCookie);
+                m_aEventSinkHelpers.Clear();
+            }
+        }
+    }
+
+    /// <summary>
+    /// ''' The sink advised on the engine's connection point: passes each OnEvent to its handler,
+    /// ''' and pbAbort back from it.
+    /// '''
+    /// </summary>
+    [ClassInterface(ClassInterfaceType.None)]
+    [TypeLibType(TypeLibTypeFlags.FHidden)]
+    public sealed class _IMoveEngEvents_SinkHelper : _IMoveEngEvents
+    {
+        public _IMoveEngEvents_OnEventEventHandler m_OnEventDelegate;
+        public int m_dwCookie;
+
+        internal _IMoveEngEvents_SinkHelper(_IMoveEngEvents_OnEventEventHandler handler)
+        {
+            m_OnEventDelegate = handler;
+        }
+
+        public void OnEvent(int nEventId, int nParam1, double nParam2, out int pbAbort)
+        {
+            pbAbort = 0;
+            m_OnEventDelegate(nEventId, nParam1, nParam2, out pbAbort);
+        }
     }
 
     [ComImport()]
@@ -632,6 +742,11 @@ namespace Interop.MOVESDKLib
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void SetRecordedTime([In()] int hour, [In()] int min, [In()] int sec);
 
+        /// <summary>
+        /// '''	Burning events of _IMoveEngEvents; the runtime hands each handler to _IMoveEngEvents_EventProvider.
+        /// </summary>
+        public virtual extern event _IMoveEngEvents_OnEventEventHandler OnEvent;
+
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         extern void IMoveEng.InitialMoveEngine([In()] MoveFormatType nFormatType);
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
@@ -775,6 +890,14 @@ namespace Interop.MOVESDKLib
     {
         PLS_Real = 0,
         PLS_Virtual = 1,
+    }
+
+    public enum AudioDualMonoMode
+    {
+        NONE_AUDIO_MODE = 0,
+        LEFT_AUDIO_MODE = 1,
+        RIGHT_AUDIO_MODE = 2,
+        STEREO_AUDIO_MODE = 3,
     }
 
     [ComVisible(false)]

@@ -4,6 +4,131 @@ namespace Interop.MOVESDKLib
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
+    [StructLayout(LayoutKind.Sequential, Pack=4)]
+    public struct DiscInfo
+    {
+        public MediaType nMediaType;
+        public int nDiscStatus;
+        public UdfVersion nUDFVer;
+        public MediaExtraInfo nExtra;
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("3A8C1F2E-5029-4A95-84C8-A8BE27323833")]
+    public interface IMoveEng
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
+        void InitialMoveEngine([In] MoveFormatType nFormatType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
+        void GetAvailableDrives(out int nDriveNumber);
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetDriveName([In] int nDriveIndex, [MarshalAs(UnmanagedType.BStr)] out string pszName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void SelectDrive([In] int nDriveIndex, out int nResult);
+        [DispId(5), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetCurrentDiscInfo(out int nMediaType, out int nDiscStatus, out int nUDFVer, out int nExtra);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
+        void SetEventSink([In, MarshalAs(UnmanagedType.Interface)] IMoveBurningEvent pEventSink);
+        [DispId(7), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void SetSourceFile([In, MarshalAs(UnmanagedType.LPStr)] string lpcSrcFile, [In] int nLen);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(8)]
+        void SetProgarmName([In, MarshalAs(UnmanagedType.LPStr)] string lpcProgName, [In] int nLen);
+        [DispId(9), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void SetOption([In] int nOptionFlag);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(10)]
+        void SetProfile([In] int nType, [In] int nBitRate);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(11)]
+        void InitialMove([In] int hParentWnd);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(12)]
+        void BeginMove([In] int nFlag);
+        [DispId(13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void AbortMove();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
+        void ResumeMove([In] int nFlag);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(15)]
+        void FinishMove();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x10)]
+        void GetSourceSize(out long pSrcSize);
+        [DispId(0x11), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetSourceStartPosition(out long pSourceStartPosition);
+        [DispId(0x12), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetSourceCurrentOutputSize(out long pSourceOutputSize);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)]
+        void GetEstimatedOutputSize(out long pEstimatedOutputSize);
+        [DispId(20), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetFreeDiscSpace(out long pFreeDiscSpace);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x15)]
+        void CheckFormatStatus(out int pbNeedFormat, out int pbIsFormattable);
+        [DispId(0x16), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void CheckKeyStatus();
+        [DispId(0x17), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void DownloadKeyPatch();
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("0680051D-ED03-4602-87AF-34BE1776891D")]
+    public interface IMoveEng2 : IMoveEng
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(1)]
+        void InitialMoveEngine([In] MoveFormatType nFormatType);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(2)]
+        void GetAvailableDrives(out int nDriveNumber);
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetDriveName([In] int nDriveIndex, [MarshalAs(UnmanagedType.BStr)] out string pszName);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void SelectDrive([In] int nDriveIndex, out int nResult);
+        [DispId(5), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetCurrentDiscInfo(out int nMediaType, out int nDiscStatus, out int nUDFVer, out int nExtra);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(6)]
+        void SetEventSink([In, MarshalAs(UnmanagedType.Interface)] IMoveBurningEvent pEventSink);
+        [DispId(7), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void SetSourceFile([In, MarshalAs(UnmanagedType.LPStr)] string lpcSrcFile, [In] int nLen);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(8)]
+        void SetProgarmName([In, MarshalAs(UnmanagedType.LPStr)] string lpcProgName, [In] int nLen);
+        [DispId(9), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void SetOption([In] int nOptionFlag);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(10)]
+        void SetProfile([In] int nType, [In] int nBitRate);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(11)]
+        void InitialMove([In] int hParentWnd);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(12)]
+        void BeginMove([In] int nFlag);
+        [DispId(13), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void AbortMove();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
+        void ResumeMove([In] int nFlag);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(15)]
+        void FinishMove();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x10)]
+        void GetSourceSize(out long pSrcSize);
+        [DispId(0x11), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetSourceStartPosition(out long pSourceStartPosition);
+        [DispId(0x12), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetSourceCurrentOutputSize(out long pSourceOutputSize);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)]
+        void GetEstimatedOutputSize(out long pEstimatedOutputSize);
+        [DispId(20), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetFreeDiscSpace(out long pFreeDiscSpace);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x15)]
+        void CheckFormatStatus(out int pbNeedFormat, out int pbIsFormattable);
+        [DispId(0x16), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void CheckKeyStatus();
+        [DispId(0x17), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void DownloadKeyPatch();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x18)]
+        void SetThreadPriority([In] int nPriority);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x19)]
+        void BeginMove2([In] int nFlag, out int lResult);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1a)]
+        void GetDiscCapacity(out ulong llDiscSpace);
+        [DispId(0x1b), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void LoadEjectDisc([In] int bEject);
+        [DispId(0x1c), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetAvailableWriteSpeeds(out int nNumSpeeds);
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x1d)]
+        void GetWritingSpeedInfo([In] int nSpeedIndex, out int nMedia, out int nSpeed, out int nKbps);
+        [DispId(30), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void GetCurrentDiscInfo2(out DiscInfo pDiscInformation);
+    }
+
     [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("68692389-C313-40a8-BC7F-E68881967028")]
     public interface IMoveEng3 : IMoveEng2
     {
@@ -172,5 +297,10 @@ namespace Interop.MOVESDKLib
     {
         SpanProfileDefined,
         SpanProfileLinear
+    }
+
+    [ComImport, Guid("68692389-C313-40a8-BC7F-E68881967028"), CoClass(typeof(MoveEngClass))]
+    public interface MoveEng : IMoveEng3, _IMoveEngEvents_Event
+    {
     }
 }
