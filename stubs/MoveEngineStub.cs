@@ -116,11 +116,11 @@ namespace Interop.MOVESDKLib.Stubs
         private StubDrive Drive => drive ?? throw new COMException("No drive is selected.", E_FAIL);
         private StubDisc Disc => Drive.LoadedDisc ?? throw new COMException("The drive holds no disc.", E_FAIL);
 
-        // Job 1: the engine
+        // The engine
         public void InitialMoveEngine(MoveFormatType nFormatType) => format = nFormatType;
         public void SetThreadPriority(int nPriority) => threadPriority = nPriority;
 
-        // Job 2: drives
+        // Drives
         public void GetAvailableDrives(out int nDriveNumber) => nDriveNumber = drives.Length;
         public void GetDriveName(int nDriveIndex, out string pszName) => pszName = drives[nDriveIndex].Name;
 
@@ -141,7 +141,7 @@ namespace Interop.MOVESDKLib.Stubs
             Drive.TrayOpen = bEject != 0;
         }
 
-        // Job 3: the disc
+        // The disc
         public void GetCurrentDiscInfo(out int nMediaType, out int nDiscStatus, out int nUDFVer, out int nExtra)
         {
             GetCurrentDiscInfo2(out DiscInfo info);
@@ -186,7 +186,7 @@ namespace Interop.MOVESDKLib.Stubs
             pbNeedFormat = pbIsFormattable == 1 && disc.BurnedBytes == 0 ? 1 : 0;
         }
 
-        // Job 4: write speeds
+        // Write speeds
         public void GetAvailableWriteSpeeds(out int nNumSpeeds) => nNumSpeeds = Drive.WriteSpeeds.Length;
 
         public void GetWritingSpeedInfo(int nSpeedIndex, out int nMedia, out int nSpeed, out int nKbps)
@@ -212,11 +212,11 @@ namespace Interop.MOVESDKLib.Stubs
             nKbps = nMedia >= 7 ? (int)Math.Round(x * 131875 / 12.0) : x * 1385;
         }
 
-        // Job 5: the MOVE key, which the stand-in drives don't hold and the stand-in doesn't write
+        // The MOVE key, which the stand-in drives don't hold and the stand-in doesn't write
         public void CheckKeyStatus() => throw new COMException("The drive holds no MOVE key.", E_FAIL);
         public void DownloadKeyPatch() => throw new COMException("The stand-in writes no MOVE key.", E_FAIL);
 
-        // Job 6: source and options
+        // Source and options
         public void SetSourceFile(string lpcSrcFile, int nLen) => source = lpcSrcFile;
         public void SetProgarmName(string lpcProgName, int nLen) => programName = lpcProgName;
         public void SetOption(int nOptionFlag) => option = nOptionFlag;
@@ -241,7 +241,7 @@ namespace Interop.MOVESDKLib.Stubs
             pEstimatedOutputSize = size - start;
         }
 
-        // Job 7: the burn
+        // The burn
         public void InitialMove(int hParentWnd)
         {
             if (drive?.LoadedDisc == null || source == null)
@@ -341,7 +341,7 @@ namespace Interop.MOVESDKLib.Stubs
         public void FinishMove() => burn?.Join();
         public void GetSourceCurrentOutputSize(out long pSourceOutputSize) => pSourceOutputSize = outputBytes / MB;
 
-        // Job 8: events
+        // Events
         public void SetEventSink(IMoveBurningEvent pEventSink)
         {
             lock (gate)
@@ -373,7 +373,7 @@ namespace Interop.MOVESDKLib.Stubs
         public void EnumConnectionPoints(out IEnumConnectionPoints ppEnum) => throw new NotImplementedException();
         public void EnumConnections(out IEnumConnections ppEnum) => throw new NotImplementedException();
 
-        // Job 9: BDAV playlists; the source stream's own (real) playlist has one playitem and one chapter.
+        // BDAV playlists; the source stream's own (real) playlist has one playitem and one chapter.
         public void CreatePlaylist(out int nPlaylistId)
         {
             playlistChapters.Add(0);
@@ -394,7 +394,7 @@ namespace Interop.MOVESDKLib.Stubs
         public void GetNumChapters(PlaylistType nPlaylistType, out int nChapters) => nChapters = Count(nPlaylistType, playlistChapters.Sum());
         public void GetNumPlayitems(PlaylistType nPlaylistType, out int nPlayitems) => nPlayitems = Count(nPlaylistType, playlistPlayitems.Sum());
 
-        // Job 10: the title's data
+        // The title's data
         public void SetAsciiTitleName(string lpcTitleName) => asciiTitle = lpcTitleName;
         public void GetAsciiTitleName(out string pszName) => pszName = asciiTitle;
 
