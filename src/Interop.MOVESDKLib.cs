@@ -144,7 +144,6 @@ namespace Interop.MOVESDKLib
 
         public void OnEvent(int nEventId, int nParam1, double nParam2, out int pbAbort)
         {
-            pbAbort = 0;
             m_OnEventDelegate(nEventId, nParam1, nParam2, out pbAbort);
         }
     }
