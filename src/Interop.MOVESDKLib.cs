@@ -427,7 +427,7 @@ namespace Interop.MOVESDKLib
         /// <summary>
         /// '''	Return total disc capacity in megabytes [1024 x 1024 bytes]
         /// '''	
-        /// '''	llDiscSapce	[out]: Size in MB is equal to nTrackCapacity.
+        /// '''	llDiscSpace	[out]: Size in MB is equal to nTrackCapacity.
         /// '''	For example, a BD-RE with 25gb capacity:
         /// '''	when called before BD formatted, llDiscSpace is	22500
         /// '''	when called after BD formatted, llDiscSpace is		23634
@@ -469,7 +469,7 @@ namespace Interop.MOVESDKLib
         /// '''		0 for unknown media, 1 for DVD-R, 2 for DVD-RW, 3 for DVD+R,4 for DVD+RW,
         /// '''		5 for DVD-RAM, 6 for DVD-ROM, 7 for BD-ROM, 8 for BD-R, 9 for BD-RE
         /// '''	
-        /// '''     nSpped   [out] : The raw writing speed value.
+        /// '''     nSpeed   [out] : The raw writing speed value.
         /// '''		Let's assume the phisical WRITING SPEED of a DVD-Video is 4X,
         /// '''		then the nSpeed we retrun is 74.
         /// '''		If it's a 8x bd-re, the nSpeed is 716.
